@@ -65,7 +65,7 @@ public class Unity : MonoBehaviour {
 
         
 
-        if (Input.GetKey(KeyCode.LeftShift))
+        if (Input.GetKey(KeyCode.LeftShift) || ThirdPersonController.Sprint)
         {
 
             movementSpeed *= 2;
