@@ -59,29 +59,31 @@ namespace Play
             }
             catch (FormatException) { Engine.Print("? cannot read: " + line); }
             catch (ArgumentException) { Engine.Print("? cannot read: " + line); }
+            catch (TargetInvocationException e) { Engine.Print("error: " + e.InnerException.GetType().Name + ": " + e.InnerException.Message); }
             return !Engine.Quitting;
         }
 
         // A UI button whose onClick calls METHOD on OBJECT, as an Inspector onClick does; then the button's own listeners.
         static void Tap(string name, string method, string arg)
         {
-            // An onClick may show a hidden object; every other call goes to an active one.
-            GameObject target = method == "SetActive" ? Engine.Scene().FirstOrDefault(g => g.name == name) : GameObject.Find(name);
+            // An onClick that shows an object reaches a hidden one; every other call goes to an active one.
+            bool show = method == "SetActive";
+            GameObject target = show ? Engine.Scene().FirstOrDefault(g => g.name == name) : GameObject.Find(name);
             if (target == null) { Engine.Print("? no active object " + name); return; }
-            if (method == "SetActive" && arg != null) target.SetActive(bool.Parse(arg));
-            foreach (MonoBehaviour c in method == "SetActive" ? new MonoBehaviour[0] : target.GetComponents<MonoBehaviour>())
-            {
-                MethodInfo m = c.GetType().GetMethod(method, BindingFlags.Public | BindingFlags.Instance);
-                if (m == null || m.DeclaringType.Assembly == typeof(MonoBehaviour).Assembly) continue;
-                ParameterInfo[] p = m.GetParameters();
-                if (p.Length != (arg == null ? 0 : 1)) { Engine.Print("? " + method + " takes " + p.Length + " argument(s)"); return; }
-                m.Invoke(c, arg == null ? null : new[] { Convert.ChangeType(arg, p[0].ParameterType, CultureInfo.InvariantCulture) });
-                target.GetComponent<Button>()?.onClick.Invoke();
-                return;
-            }
-            if (method != "SetActive") Engine.Print("? " + name + " has no method " + method);
-            else if (arg == null) Engine.Print("? SetActive takes 1 argument(s)");
-            else target.GetComponent<Button>()?.onClick.Invoke();
+            object receiver = show ? target : target.GetComponents<MonoBehaviour>().FirstOrDefault(c => Method(c, method) != null);
+            MethodInfo m = receiver == null ? null : show ? typeof(GameObject).GetMethod(method) : Method(receiver, method);
+            if (m == null) { Engine.Print("? " + name + " has no method " + method); return; }
+            ParameterInfo[] p = m.GetParameters();
+            if (p.Length != (arg == null ? 0 : 1)) { Engine.Print("? " + method + " takes " + p.Length + " argument(s)"); return; }
+            m.Invoke(receiver, arg == null ? null : new[] { Convert.ChangeType(arg, p[0].ParameterType, CultureInfo.InvariantCulture) });
+            target.GetComponent<Button>()?.onClick.Invoke();
+        }
+
+        // A public method of the game's own script, not one that the engine gives every behaviour.
+        static MethodInfo Method(object c, string name)
+        {
+            MethodInfo m = c.GetType().GetMethod(name, BindingFlags.Public | BindingFlags.Instance);
+            return m != null && m.DeclaringType.Assembly != typeof(MonoBehaviour).Assembly ? m : null;
         }
 
         // What the player would see.

@@ -42,7 +42,7 @@ namespace UnityEngine
         internal N.Vector3 N => new N.Vector3(x, y, z);
         internal static Vector3 From(N.Vector3 v) => new Vector3(v.X, v.Y, v.Z);
 
-        public override string ToString() => string.Format(System.Globalization.CultureInfo.InvariantCulture, "({0:0.0}, {1:0.0}, {2:0.0})", x, y, z);
+        public override string ToString() => string.Format(System.Globalization.CultureInfo.InvariantCulture, "({0:0.0}, {1:0.0}, {2:0.0})", System.Math.Round(x, 1) + 0.0, System.Math.Round(y, 1) + 0.0, System.Math.Round(z, 1) + 0.0);
     }
 
     public struct Quaternion
