@@ -77,6 +77,22 @@ namespace Play
             return a;
         }
 
+        // LoadScene with the buttons of the 60 levels, shown in the menu, hidden in a level.
+        static void Levels(bool shown)
+        {
+            var levels = Obj("Levels");
+            var buttons = shown ? levels : Hidden(Obj("Bolumler", levels));
+            var ls = levels.AddComponent<LoadScene>();
+            ls.kilittexture = Art("kilit");
+            ls.aciktexture = Art("acik");
+            ls.Leveller = new Image[60];
+            for (int i = 0; i < 60; i++)
+            {
+                ls.Leveller[i] = Btn("Bolum" + (i + 1), buttons).GetComponent<Image>();
+                ls.Leveller[i].sprite = Art("acik");
+            }
+        }
+
         static void Splash()
         {
             Cam("Main Camera", 0, "MainCamera", 0, -10, 0);
@@ -94,17 +110,7 @@ namespace Play
             d.kilittextureEng = Art("kilit_eng");
             foreach (string lang in new[] { "Turkce", "ingilizce", "Arapca", "Rusca" }) Btn(lang + "Butonu", dil);
 
-            var levels = Obj("Levels");
-            var ls = levels.AddComponent<LoadScene>();
-            ls.kilittexture = Art("kilit");
-            ls.aciktexture = Art("acik");
-            ls.Leveller = new Image[60];
-            for (int i = 0; i < 60; i++)
-            {
-                var b = Btn("Bolum" + (i + 1), levels);
-                ls.Leveller[i] = b.GetComponent<Image>();
-                ls.Leveller[i].sprite = Art("acik");
-            }
+            Levels(true);
 
             var uc = Obj("LevelKilit");
             var lk = uc.AddComponent<LevelKilit>();
@@ -242,6 +248,10 @@ namespace Play
             boss.target = bossMob;
             boss.OverMenu = Hidden(Btn("BossMenu", menus));
             var levelMenu = Hidden(Btn("LevelMenu", menus));
+            // The level menu's buttons: LoadScene for Restart and the next level (its Start also lifts the pause
+            // that a reload carries over), Sahne back to the menu.
+            Levels(false);
+            Btn("AnaMenu", levelMenu).AddComponent<Sahne>().SahneYukle = "Menu";
 
             // The ally bot and the wolf follow the player.
             var karakter = Obj("Karakter", null, 2, 0, -2, "Player");
