@@ -156,21 +156,20 @@ namespace UnityEngine
 
         static bool Running(MonoBehaviour b) => !b.Dead && b.enabled && b.gameObject.activeInHierarchy;
 
+        // As in Unity, every waiting Start runs before the message goes to any behaviour.
         static void Send(string message)
         {
-            foreach (MonoBehaviour b in Live())
+            IEnumerable<MonoBehaviour> live = Live();
+            foreach (MonoBehaviour b in live)
             {
-                if (!Running(b)) continue;
-                if (!b.started)
-                {
-                    b.started = true;
-                    MethodInfo start = Messages.Find(b.GetType(), "Start");
-                    if (start != null && start.ReturnType == typeof(IEnumerator)) StartCoroutine(b, (IEnumerator)Messages.Call(b, "Start"));
-                    else Messages.Call(b, "Start");
-                    if (!Running(b)) continue;
-                }
-                Messages.Call(b, message);
+                if (!Running(b) || b.started) continue;
+                b.started = true;
+                MethodInfo start = Messages.Find(b.GetType(), "Start");
+                if (start != null && start.ReturnType == typeof(IEnumerator)) StartCoroutine(b, (IEnumerator)Messages.Call(b, "Start"));
+                else Messages.Call(b, "Start");
             }
+            foreach (MonoBehaviour b in live)
+                if (Running(b) && b.started) Messages.Call(b, message);
         }
 
         // Sends a message to the enabled behaviours of one active object (OnTriggerEnter, OnMouseDrag...).
