@@ -1,5 +1,4 @@
 // The scenes in build order, as code: each makes its objects and sets the fields an Inspector would. Art is left out: sprites, clips and sounds are blank placeholders with names.
-using System;
 using GeekGame.Input;
 using MalbersAnimations;
 using UnityEngine;
