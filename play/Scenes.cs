@@ -92,6 +92,17 @@ namespace Play
             }
         }
 
+        // Gold, heals and arrows, with their labels under the given object, else under each manager.
+        static void Managers(GameObject labels)
+        {
+            var para = Obj("Para");
+            para.AddComponent<MoneyManager>().moneyText = Label("ParaYazi", labels ?? para);
+            var can = Obj("Can");
+            can.AddComponent<CanManager>().canText = Label("CanYazi", labels ?? can);
+            var ok = Obj("Ok");
+            ok.AddComponent<ArrowManager>().ArrowText = Label("OkYazi", labels ?? ok);
+        }
+
         static void Splash()
         {
             Cam("Main Camera", 0, "MainCamera", 0, -10, 0);
@@ -144,12 +155,7 @@ namespace Play
             foreach (var f in typeof(EnvanterSecim).GetFields())
                 if (f.FieldType == typeof(GameObject)) f.SetValue(es, Btn(f.Name, shop));
 
-            var para = Obj("Para");
-            para.AddComponent<MoneyManager>().moneyText = Label("ParaYazi", para);
-            var can = Obj("Can");
-            can.AddComponent<CanManager>().canText = Label("CanYazi", can);
-            var ok = Obj("Ok");
-            ok.AddComponent<ArrowManager>().ArrowText = Label("OkYazi", ok);
+            Managers(null);
 
             var onizleme = Obj("Onizleme");
             onizleme.AddComponent<RotateObject>();
@@ -346,12 +352,7 @@ namespace Play
             var enemyCan = Obj("EnemyCan").AddComponent<EnemyCan>();
             enemyCan.Enemmi = Obj("DusmanCan", hud);
             enemyCan.canbar = Img("DusmanCanBar", enemyCan.Enemmi, "bar");
-            var para = Obj("Para");
-            para.AddComponent<MoneyManager>().moneyText = Label("ParaYazi", hud);
-            var can = Obj("Can");
-            can.AddComponent<CanManager>().canText = Label("CanYazi", hud);
-            var ok = Obj("Ok");
-            ok.AddComponent<ArrowManager>().ArrowText = Label("OkYazi", hud);
+            Managers(hud);
             Obj("ButtonBas").AddComponent<ButtonBas>().Bas = kilicButonu.GetComponent<Button>();
             Obj("ReklamGoster").AddComponent<ReklamGoster>();
             Obj("FPS").AddComponent<FPSDisplay>();
