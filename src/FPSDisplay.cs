@@ -8,7 +8,7 @@ public class FPSDisplay : MonoBehaviour
 	{
 		// Smoothed frame time: each frame moves the average 10% toward the latest frame's
 		// duration.
-		deltaTime += (Time.deltaTime - deltaTime) * 0.1f;
+		deltaTime += (Time.unscaledDeltaTime - deltaTime) * 0.1f;
 	}
 
 	void OnGUI()

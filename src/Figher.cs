@@ -40,6 +40,8 @@ public class Figher : MonoBehaviour
 
     private Animator anim;
     private bool zaman1, zaman2, zaman3;
+    // Son basış vurdu mu: a wait starts only after a press that swung.
+    private bool salladi;
 
     void Start()
     {
@@ -136,7 +138,8 @@ public class Figher : MonoBehaviour
     void Salla(string saldiri, bool bekliyor)
     {
         // Only while the player lives and no other swing runs.
-        if (dying && !ThirdPersonController.attack && !bekliyor)
+        salladi = dying && !ThirdPersonController.attack && !bekliyor;
+        if (salladi)
         {
             ThirdPersonController.attack = true;
             anim.SetTrigger(saldiri);
@@ -151,7 +154,7 @@ public class Figher : MonoBehaviour
 
     public void zamnanci1()
     {
-        if (!zaman1)
+        if (salladi && !zaman1)
         {
             zaman1 = true;
             Invoke("Zaman1Bitti", bekleme1);
@@ -160,7 +163,7 @@ public class Figher : MonoBehaviour
 
     public void zamnanci2()
     {
-        if (!zaman2)
+        if (salladi && !zaman2)
         {
             zaman2 = true;
             Invoke("Zaman2Bitti", bekleme2);
@@ -169,7 +172,7 @@ public class Figher : MonoBehaviour
 
     public void zamnanci3()
     {
-        if (!zaman3)
+        if (salladi && !zaman3)
         {
             zaman3 = true;
             Invoke("Zaman3Bitti", bekleme3);
@@ -225,7 +228,8 @@ public class Figher : MonoBehaviour
 
     public void hpfull()
     {
-        if (theCM.currentCan > 0)
+        // No heal once health has reached 0, as no swing is made then.
+        if (dying && theCM.currentCan > 0)
         {
             heal = healBase;
             theCM.ReduceCan(1);

@@ -53,11 +53,11 @@ public class LoadingScreen : MonoBehaviour
         if (loadingProcess.isDone)
         {
             Color color = panel.color;
-            color.a -= (animationSpeed * Time.deltaTime);
+            color.a -= (animationSpeed * Time.unscaledDeltaTime);
             panel.color = color;
 
             color = text.color;
-            color.a -= (animationSpeed * Time.deltaTime);
+            color.a -= (animationSpeed * Time.unscaledDeltaTime);
             text.color = color;
 
             // Deactivation is keyed to the text alpha.
@@ -69,11 +69,11 @@ public class LoadingScreen : MonoBehaviour
         else
         {
             Color color = panel.color;
-            color.a += (animationSpeed * Time.deltaTime);
+            color.a += (animationSpeed * Time.unscaledDeltaTime);
             panel.color = color;
 
             color = text.color;
-            color.a += (animationSpeed * Time.deltaTime);
+            color.a += (animationSpeed * Time.unscaledDeltaTime);
             text.color = color;
 
             if (color.a >= 1)

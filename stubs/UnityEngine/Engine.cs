@@ -262,6 +262,8 @@ namespace UnityEngine
         public static float time;
         public static float fixedDeltaTime => Engine.Step;
         public static float deltaTime => inFixed ? Engine.Step : frameDelta;
+        // A frame's time whatever timeScale is.
+        public static float unscaledDeltaTime => Engine.Step;
     }
 
     public enum KeyCode { None, Space, LeftShift, Mouse0 }
