@@ -49,7 +49,10 @@ namespace Play
                         Engine.SendTo(target, "OnMouseDrag");
                         Input.SetAxis("Mouse X", 0);
                         break;
-                    case "mount" when w.Length == 1: Figher.Mounted = true; break;
+                    case "mount" when w.Length == 1:
+                        if (GameObject.Find("Bozkurt") == null) Engine.Print("? no horse in this scene");
+                        else Figher.Mounted = true;
+                        break;
                     case "dismount" when w.Length == 1: Figher.Mounted = false; break;
                     case "wait" when w.Length == 2: Engine.Wait(Number(w[1])); break;
                     case "look" when w.Length == 1: Engine.Print(Look()); break;
@@ -64,17 +67,20 @@ namespace Play
         }
 
         // A UI button whose onClick calls METHOD on OBJECT, as an Inspector onClick does; then the button's own listeners.
+        // A call that buttons of the scene carry goes through only while one of them is shown.
         static void Tap(string name, string method, string arg)
         {
-            // An onClick that shows an object reaches a hidden one; every other call goes to an active one.
+            // An onClick that shows an object reaches a hidden panel, not a hidden button; every other call goes to an active object.
             bool show = method == "SetActive";
-            GameObject target = show ? Engine.Scene().FirstOrDefault(g => g.name == name) : GameObject.Find(name);
+            GameObject target = show ? Engine.Scene().FirstOrDefault(g => g.name == name && (g.activeInHierarchy || g.GetComponent<Button>() == null)) : GameObject.Find(name);
             if (target == null) { Engine.Print("? no active object " + name); return; }
             object receiver = show ? target : target.GetComponents<MonoBehaviour>().FirstOrDefault(c => Method(c, method) != null);
             MethodInfo m = receiver == null ? null : show ? typeof(GameObject).GetMethod(method) : Method(receiver, method);
             if (m == null) { Engine.Print("? " + name + " has no method " + method); return; }
             ParameterInfo[] p = m.GetParameters();
             if (p.Length != (arg == null ? 0 : 1)) { Engine.Print("? " + method + " takes " + p.Length + " argument(s)"); return; }
+            Button[] buttons = Engine.Scene().Select(g => g.GetComponent<Button>()).Where(b => b != null && b.onClick.Calls(receiver, method)).ToArray();
+            if (buttons.Length > 0 && !buttons.Any(b => b.gameObject.activeInHierarchy)) { Engine.Print("? no button shown for " + name + " " + method); return; }
             m.Invoke(receiver, arg == null ? null : new[] { Convert.ChangeType(arg, p[0].ParameterType, CultureInfo.InvariantCulture) });
             target.GetComponent<Button>()?.onClick.Invoke();
         }
@@ -107,6 +113,8 @@ namespace Play
             if (g.tag != "Untagged") s.Append(" [").Append(g.tag).Append(']');
             Graphic gr = g.GetComponent<Graphic>();
             if (gr == null) s.Append(' ').Append(g.transform.position);
+            float turn = (float)Math.Round(g.transform.eulerAngles.y, 1) % 360;
+            if (turn != 0) s.AppendFormat(CultureInfo.InvariantCulture, " turn {0:0.0}", turn);
             if (g.GetComponent<Text>() is Text t) s.Append(" \"").Append(t.text).Append('"');
             if (g.GetComponent<Image>() is Image i && i.sprite != null) s.Append(" sprite ").Append(i.sprite.name);
             if (gr != null && g.transform.localScale.x != 1) s.AppendFormat(CultureInfo.InvariantCulture, " scale {0:0.00}", g.transform.localScale.x);

@@ -59,6 +59,9 @@ namespace Play
             return b;
         }
 
+        // What an Inspector onClick would call.
+        static void Click(GameObject button, System.Action call) => button.GetComponent<Button>().onClick.AddListener(call);
+
         static Camera Cam(string name, float depth, string tag, float y, float z, float pitch)
         {
             var c = Obj(name, null, 0, y, z, tag);
@@ -154,6 +157,8 @@ namespace Play
             var es = shop.AddComponent<EnvanterSecim>();
             foreach (var f in typeof(EnvanterSecim).GetFields())
                 if (f.FieldType == typeof(GameObject)) f.SetValue(es, Btn(f.Name, shop));
+            foreach (GameObject b in new[] { es.SatinAlButton, es.SatinAlButton2, es.SatinAlButton3 }) Click(b, es.SatınAl);
+            foreach (GameObject b in new[] { es.SecimButton, es.SecimButton2, es.SecimButton3 }) Click(b, es.Secim);
 
             Managers(null);
 
@@ -170,8 +175,9 @@ namespace Play
             ch.ErtText = Label("ErtText", secim, "Ertuğrul").gameObject;
             ch.OsmanText = Label("OsmanText", secim, "Osman").gameObject;
             ch.TurgutText = Label("TurgutText", secim, "Turgut").gameObject;
-            ch.TurgutKilit = Img("TurgutKilit", secim, "kilit").gameObject;
+            ch.TurgutKilit = Hidden(Img("TurgutKilit", secim, "kilit").gameObject);
             ch.SecimButton = Btn("KarakterSec", secim);
+            Click(ch.SecimButton, ch.Secim);
             ch.loadLevel = "Level1";
         }
 
@@ -252,6 +258,7 @@ namespace Play
             var boss = Obj("Boss").AddComponent<Boss>();
             boss.target = bossMob;
             boss.OverMenu = Hidden(Btn("BossMenu", menus));
+            Click(Btn("Devam", boss.OverMenu), boss.ResumeMethod);
             var levelMenu = Hidden(Btn("LevelMenu", menus));
             // The level menu's buttons: LoadScene for Restart and the next level (its Start also lifts the pause
             // that a reload carries over), Sahne back to the menu.
@@ -311,6 +318,7 @@ namespace Play
             emanet.idle = idle;
             emanet.EmanetMenu = Hidden(Obj("EmanetMenu", menus));
             emanet.EmanetAlButton = Btn("EmanetAl", emanet.EmanetMenu);
+            Click(emanet.EmanetAlButton, emanet.EmanetAl);
             emanet.EmanetAlindi = Hidden(Label("EmanetAlindi", emanet.EmanetMenu, "Emanet alındı").gameObject);
             emanet.LeveMenu = levelMenu;
 
@@ -323,6 +331,7 @@ namespace Play
             var levelUp = Obj("LevelUp").AddComponent<LevelUp>();
             levelUp.GerekliExperience = 3;
             levelUp.LevelMenu = levelMenu;
+            Click(Btn("Devam", levelMenu), levelUp.ResumeMethod);
             foreach (var (name, x, z) in new[] { ("Gecit", 0f, 40f), ("Son", -30f, 50f) })
             {
                 var d = Obj(name, null, x, 0, z);
@@ -340,8 +349,8 @@ namespace Play
             env.Saldir4 = Btn("Saldir4", hud);
             env.SaldirYay = Btn("SaldirYay", hud);
             var kilicButonu = Btn("KilicButonu", hud);
-            kilicButonu.GetComponent<Button>().onClick.AddListener(env.KiliciSec);
-            Btn("YayButonu", hud).GetComponent<Button>().onClick.AddListener(env.YayiSec);
+            Click(kilicButonu, env.KiliciSec);
+            Click(Btn("YayButonu", hud), env.YayiSec);
             var gorev = Obj("Gorev").AddComponent<Gorev>();
             gorev.EnvanterPanel = Obj("EnvanterPanel", hud);
             var canBari = Obj("CanBari").AddComponent<CanBari>();
@@ -349,6 +358,11 @@ namespace Play
             canBari.exbar = Img("ExpBar", hud, "bar");
             canBari.experienceBase = 5;
             canBari.OverMenu = Hidden(Btn("OverMenu", menus));
+            Click(env.SaldirKilic, canBari.Saldiri1);
+            Click(env.Saldir2, canBari.Saldiri2);
+            Click(env.Saldir3, canBari.Saldiri3);
+            Click(env.Saldir4, canBari.Saldiri4);
+            Click(env.SaldirYay, canBari.SaldiriYay);
             var enemyCan = Obj("EnemyCan").AddComponent<EnemyCan>();
             enemyCan.Enemmi = Obj("DusmanCan", hud);
             enemyCan.canbar = Img("DusmanCanBar", enemyCan.Enemmi, "bar");

@@ -57,7 +57,7 @@ public class LevelTests : GameTest
         Begin();
         SendAway();
         Put("Dusman1", 0, 14);
-        Run("tap CanBari SaldiriYay", "wait 0.6");
+        Run("tap Envanter YayiSec", "tap CanBari SaldiriYay", "wait 0.6");
         Assert.Equal(0, Health("Dusman1")); // 100 - 160, clamped
         Assert.Equal(2, Blood); // getHit bleeds, and the arrow handler bleeds again
         Assert.Equal("Untagged", Find("Dusman1").tag);
@@ -84,7 +84,7 @@ public class LevelTests : GameTest
             Begin();
             SendAway();
             Put("BasDusman", 0, 14);
-            Run("tap CanBari SaldiriYay", "wait 0.6");
+            Run("tap Envanter YayiSec", "tap CanBari SaldiriYay", "wait 0.6");
             Assert.Equal(left, Health("BasDusman"));
         }
     }
@@ -173,6 +173,12 @@ public class LevelTests : GameTest
         Assert.Equal(1, PlayerPrefs.GetInt("Level2"));
         Assert.Equal(520001, Gold);
         Assert.Equal(520001, PlayerPrefs.GetInt("CurrentMoney"));
+
+        // The next level loads from the paused level menu, and the overlay fades out.
+        Run("tap Levels ChangeToScene Level2", "wait 2");
+        Assert.Equal("Level2", Scene);
+        Assert.Equal(1f, Time.timeScale);
+        Assert.Null(Find("LoadingScreen"));
     }
 
     [Fact]
@@ -184,7 +190,7 @@ public class LevelTests : GameTest
         // One arrow kills both enemies in its line; Rehine, which nothing in the scene strikes, is struck here.
         Put("Dusman1", 0, 14);
         Put("Dusman2", 0, 15.5f);
-        Run("tap CanBari SaldiriYay", "wait 2");
+        Run("tap Envanter YayiSec", "tap CanBari SaldiriYay", "wait 2");
         Assert.Equal(2f, CanBari.experience);
         Get<Rehine>("Rehine").getHit(60);
         Run("wait 1.5");
@@ -215,7 +221,7 @@ public class LevelTests : GameTest
         Begin("Level19");
         SendAway();
         Put("BasDusman", 0, 14);
-        Run("tap CanBari SaldiriYay", "wait 0.3", "tap CanBari SaldiriYay", "wait 0.5");
+        Run("tap Envanter YayiSec", "tap CanBari SaldiriYay", "wait 0.3", "tap CanBari SaldiriYay", "wait 0.5");
         Assert.Equal(0, Health("BasDusman"));
         Run("wait 3");
         Assert.Null(Find("BossMenu"));
@@ -274,9 +280,9 @@ public class LevelTests : GameTest
         Assert.Null(Find("Karakter"));
     }
 
-    // The goal pays one coin however often it is reached (the experience and boss latches are in their own tests); the trustee pays per call.
+    // The goal pays one coin however often it is reached (the experience and boss latches are in their own tests).
     [Fact]
-    public void CompletionsPayOneCoinButEachTakenItemPaysOne()
+    public void GoalPaysOneCoinHoweverOftenItIsReached()
     {
         Begin();
         Put("Karakter", 0, 80);
@@ -290,9 +296,6 @@ public class LevelTests : GameTest
         Assert.Equal(520001, Gold);
         Run("tap LevelUp ResumeMethod", "wait 3");
         Assert.Equal(520001, Gold);
-
-        Run("tap Emanetci EmanetAl", "tap Emanetci EmanetAl", "wait 7.1");
-        Assert.Equal(520003, Gold);
     }
 
     // Each swing lands once, at 90% of its one-second clip: enemy and Rehine on the player, wolf and bot on enemies, an enemy on the bot.

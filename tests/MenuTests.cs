@@ -205,6 +205,20 @@ public class MenuTests : GameTest
         Assert.True(Shown("Kilit3") && Shown("SatinAlButton"));
     }
 
+    // The select and buy buttons that the scripts hide hold their calls back.
+    [Fact]
+    public void ALockedHeroIsNotChosenAndAnOwnedItemIsNotSoldTwice()
+    {
+        Start("Menu2");
+        Run("wait 0.1", "tap Secim ButtonSag", "tap Secim ButtonSag", "tap KarakterSec SetActive true", "tap Secim Secim");
+        Assert.Equal(0, Pref("Turgut"));
+        Assert.Contains("? no button shown for Secim Secim", Printed);
+
+        Run("tap Shop Kalkan6Sec", "tap Shop SatınAl", "tap Shop SatınAl", "tap Shop Kilic3Sec", "tap Shop Secim");
+        Assert.Equal(520000 - 5, Pref("CurrentMoney"));
+        Assert.Equal(0, Pref("Kilic3"));
+    }
+
     [Fact]
     public void GoldHealsAndArrowsLastBetweenRunsAndArrowsFollowTheAim()
     {

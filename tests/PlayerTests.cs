@@ -106,7 +106,7 @@ public class PlayerTests : GameTest
             Run("wait 1.1");
         }
 
-        Run("tap CanBari SaldiriYay", "wait 0.1");
+        Run("tap Envanter YayiSec", "tap CanBari SaldiriYay", "wait 0.1");
         Assert.Equal(1, Engine.Scene().Count(g => g.name == "OkAtis"));
         Assert.Equal(49, (int)Get<ArrowManager>("Ok").currentOk);
         Assert.Equal("49", Get<Text>("OkYazi").text);
@@ -144,6 +144,7 @@ public class PlayerTests : GameTest
         Assert.Contains("ad: interstitial shown", Printed);
         Assert.True(ReklamScript.Banner);
 
+        PlayerPrefs.SetInt("Bozkurt", 1);
         Start("Level1");
         Run("wait 0.2", "mount");
         Player.getHit(200);
@@ -156,6 +157,7 @@ public class PlayerTests : GameTest
     [Fact]
     public void SwordHitDuringASwingLandsOnFootAndMounted()
     {
+        PlayerPrefs.SetInt("Bozkurt", 1);
         Armed();
         Run("tap CanBari Saldiri1");
         Place("Dusman1", 0, 1.2f);
@@ -234,13 +236,10 @@ public class PlayerTests : GameTest
     public void WeaponSwitchIsIgnoredDuringASwing()
     {
         Start("Level1");
-        // The swing still runs at 1 s: the item is equipped, but the pressed switch does nothing.
-        Run("wait 0.1", "tap Envanter YayiSec", "wait 0.5", "tap CanBari Saldiri1", "wait 0.5");
-        Assert.True(Shown("Klc1") && !Shown("Yay1") && Shown("SaldirYay") && !Shown("SaldirKilic"));
-        Assert.True(Envanter.KilicSecildi);
-        Run("tap Envanter YayiSec");
+        // The bow pressed while the swing runs: the sword stays.
+        Run("wait 0.1", "tap CanBari Saldiri1", "wait 0.5", "tap Envanter YayiSec");
         Assert.False(Envanter.KilicSecildi);
-        Assert.True(Shown("Klc1") && !Shown("Yay1"));
+        Assert.True(Shown("Klc1") && !Shown("Yay1") && Shown("SaldirKilic") && !Shown("SaldirYay"));
     }
 
     [Fact]
@@ -292,20 +291,25 @@ public class PlayerTests : GameTest
             Assert.True(ThirdPersonController.attack);
             Run("wait 1.1");
         }
+        // A press refused during another swing starts no wait.
+        Run("tap CanBari Saldiri1", "tap CanBari Saldiri3", "wait 1.1", "tap CanBari Saldiri3");
+        Assert.True(ThirdPersonController.attack);
     }
 
     [Fact]
-    public void HealthStopsAtZeroAndTheDeadDoNotSwing()
+    public void HealthStopsAtZeroAndTheDeadDoNotSwingOrHeal()
     {
+        PlayerPrefs.SetInt("CurrentHeal", 1);
         Start("Level1");
         Run("wait 0.2");
         Player.getHit(250);
         Assert.Equal(0, Player.heal);
         Player.getHit(10);
         Assert.Equal(0, Player.heal);
-        Run("wait 0.1", "tap CanBari Saldiri1");
+        Run("wait 0.1", "tap CanBari Saldiri1", "tap CanBari CaniFulle", "wait 0.1");
         Assert.Equal(0f, Scale("CanBar"));
         Assert.False(ThirdPersonController.attack);
+        Assert.Equal(1, PlayerPrefs.GetInt("CurrentHeal"));
     }
 
     [Fact]
@@ -315,7 +319,7 @@ public class PlayerTests : GameTest
         Start("Level1");
         Run("wait 0.2");
         Player.getHit(50);
-        Run("tap CanBari SaldiriYay", "tap CanBari CaniFulle", "wait 0.1");
+        Run("tap Envanter YayiSec", "tap CanBari SaldiriYay", "tap CanBari CaniFulle", "wait 0.1");
         Assert.False(Exists("OkAtis"));
         Assert.Equal("0", Get<Text>("OkYazi").text);
         Assert.Equal(150, Player.heal);

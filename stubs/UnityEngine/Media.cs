@@ -190,6 +190,8 @@ namespace UnityEngine.UI
             readonly List<Action> listeners = new List<Action>();
             public void AddListener(Action call) => listeners.Add(call);
             public void Invoke() { foreach (Action a in listeners.ToArray()) a(); }
+            // For the host: whether a listener calls this method of this object.
+            public bool Calls(object target, string method) => listeners.Any(a => a.Target == target && a.Method.Name == method);
         }
 
         public ButtonClickedEvent onClick { get; private set; } = new ButtonClickedEvent();
