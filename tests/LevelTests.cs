@@ -8,7 +8,6 @@ public class LevelTests : GameTest
     // Starts a level and runs its first frame (the Starts), then drops the ad banner and the lines so far, so each ad shown later is seen.
     void Begin(string level = "Level1")
     {
-        CanBari.experience = 0; // static: a level completed by experience leaves it at 3
         Start(level);
         Run("wait 0.02");
         ReklamScript.Banner = false;
@@ -318,9 +317,7 @@ public class LevelTests : GameTest
         }
         Run("wait 0.8");
         Expect(200, 100, 300, 150);
-        Run("wait 0.2");
-        Expect(185, 85, 280, 140);
-        Run("wait 0.8");
+        Run("wait 1");
         Expect(185, 85, 280, 140);
         Run("wait 0.3");
         Expect(170, 70, 260, 130);

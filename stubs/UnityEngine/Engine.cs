@@ -15,7 +15,6 @@ namespace UnityEngine
         public const float Step = 0.02f;
         public static Action<string> Output = Console.WriteLine;
         public static bool Quitting;
-        public static int Frames;
         public static readonly List<string> Labels = new List<string>();
 
         static readonly List<GameObject> objects = new List<GameObject>();
@@ -34,7 +33,7 @@ namespace UnityEngine
         {
             foreach (GameObject g in objects) g.destroyed = true;
             objects.Clear(); invokes.Clear(); coroutines.Clear(); destroys.Clear(); Labels.Clear();
-            Time.timeScale = 1; Time.time = 0; fixedTime = 0; Frames = 0; Quitting = false;
+            Time.timeScale = 1; Time.time = 0; fixedTime = 0; Quitting = false;
             Input.Clear(); SceneManager.pending = null; SceneManager.pendingAsync = null;
         }
 
@@ -81,12 +80,6 @@ namespace UnityEngine
                     {
                         object v = f.GetValue(c);
                         if (v is Object o && map.TryGetValue(o, out Object m)) f.SetValue(c, m);
-                        else if (v is Object[] arr && arr.Any(e => e != null && map.ContainsKey(e)))
-                        {
-                            var a = (Object[])arr.Clone();
-                            for (int i = 0; i < a.Length; i++) if (a[i] != null && map.TryGetValue(a[i], out Object n)) a[i] = n;
-                            f.SetValue(c, a);
-                        }
                     }
                 c.Cloned();
             }
@@ -125,11 +118,6 @@ namespace UnityEngine
                 g.destroyed = true;
                 g.transform.parent = null;
                 objects.Remove(g);
-            }
-            else if (o is Component c)
-            {
-                c.destroyed = true;
-                c.gameObject.components.Remove(c);
             }
         }
 
@@ -196,7 +184,6 @@ namespace UnityEngine
 
         public static void Frame()
         {
-            Frames++;
             Time.frameDelta = Step * Time.timeScale;
             fixedTime += Time.frameDelta;
             while (fixedTime >= Step - 1e-5f)
@@ -266,7 +253,7 @@ namespace UnityEngine
         public static float unscaledDeltaTime => Engine.Step;
     }
 
-    public enum KeyCode { None, Space, LeftShift, Mouse0 }
+    public enum KeyCode { Space, LeftShift }
 
     public static class Input
     {

@@ -22,7 +22,7 @@ namespace UnityEngine
 
     public class Animation : Behaviour
     {
-        Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
+        readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
 
         public void AddClip(AnimationClip clip, string newName) =>
             states[newName] = new AnimationState { name = newName, length = clip.length, loop = clip.isLooping };
@@ -52,16 +52,13 @@ namespace UnityEngine
                 else { s.playing = false; s.time = 0; }
             }
         }
-
-        internal override void Cloned() =>
-            states = states.ToDictionary(p => p.Key, p => new AnimationState { name = p.Value.name, length = p.Value.length, loop = p.Value.loop });
     }
 
+    // No skeletal animation is played here: the parameters go nowhere.
     public class Animator : Behaviour
     {
-        public readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
-        public void SetFloat(string name, float value) => parameters[name] = value;
-        public void SetTrigger(string name) => parameters[name] = true;
+        public void SetFloat(string name, float value) { }
+        public void SetTrigger(string name) { }
     }
 
     public class ParticleSystem : Component
@@ -98,7 +95,7 @@ namespace UnityEngine
         public static int width = 1920, height = 1080;
     }
 
-    public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
+    public enum TextAnchor { UpperLeft }
 
     public class GUIStyleState
     {
@@ -194,9 +191,7 @@ namespace UnityEngine.UI
             public bool Calls(object target, string method) => listeners.Any(a => a.Target == target && a.Method.Name == method);
         }
 
-        public ButtonClickedEvent onClick { get; private set; } = new ButtonClickedEvent();
-
-        internal override void Cloned() => onClick = new ButtonClickedEvent();
+        public ButtonClickedEvent onClick { get; } = new ButtonClickedEvent();
     }
 }
 

@@ -64,7 +64,6 @@ namespace UnityEngine
     {
         public Vector3 velocity;
         public bool useGravity = true;
-        public Vector3 position { get { return transform.position; } set { transform.position = value; } }
         public void MovePosition(Vector3 position) => transform.position = position;
     }
 
@@ -110,8 +109,8 @@ namespace UnityEngine
             {
                 if (rb.useGravity) rb.velocity += gravity * dt;
                 Collider own = rb.GetComponent<Collider>();
-                float before = own != null ? own.Bounds().min.y : rb.position.y;
-                rb.position += rb.velocity * dt;
+                float before = own != null ? own.Bounds().min.y : rb.transform.position.y;
+                rb.transform.position += rb.velocity * dt;
                 if (own == null || own.isTrigger || rb.velocity.y > 0) continue;
                 foreach (Collider c in all.Where(c => !c.isTrigger && c.Body() != rb))
                 {
@@ -119,7 +118,7 @@ namespace UnityEngine
                     var mine = own.Bounds();
                     if (Overlap(mine, b, false) && before >= b.max.y - 1e-3f && mine.min.y < b.max.y)
                     {
-                        rb.position += new Vector3(0, b.max.y - mine.min.y, 0);
+                        rb.transform.position += new Vector3(0, b.max.y - mine.min.y, 0);
                         rb.velocity = new Vector3(rb.velocity.x, 0, rb.velocity.z);
                     }
                 }
