@@ -175,10 +175,11 @@ namespace Play
             ch.ErtText = Label("ErtText", secim, "Ertuğrul").gameObject;
             ch.OsmanText = Label("OsmanText", secim, "Osman").gameObject;
             ch.TurgutText = Label("TurgutText", secim, "Turgut").gameObject;
-            ch.TurgutKilit = Hidden(Img("TurgutKilit", secim, "kilit").gameObject);
+            ch.TurgutKilit = Hidden(Img("TurgutKilit", ch.TurgutText, "kilit").gameObject);
             ch.SecimButton = Btn("KarakterSec", secim);
             Click(ch.SecimButton, ch.Secim);
             ch.loadLevel = "Level1";
+            Btn("Geri").AddComponent<Sahne>().SahneYukle = "Menu";
         }
 
         // Mob, Bot, Kurt and Rehine name their clips alike: run, idle, dead and attackClip; idle and run loop.
@@ -263,7 +264,6 @@ namespace Play
             // The level menu's buttons: LoadScene for Restart and the next level (its Start also lifts the pause
             // that a reload carries over), Sahne back to the menu.
             Levels(false);
-            Btn("AnaMenu", levelMenu).AddComponent<Sahne>().SahneYukle = "Menu";
 
             // The ally bot and the wolf follow the player.
             var karakter = Obj("Karakter", null, 2, 0, -2, "Player");
@@ -358,6 +358,9 @@ namespace Play
             canBari.exbar = Img("ExpBar", hud, "bar");
             canBari.experienceBase = 5;
             canBari.OverMenu = Hidden(Btn("OverMenu", menus));
+            // The level menu and the four over menus each have an AnaMenu, Sahne back to the menu.
+            foreach (GameObject menu in new[] { levelMenu, boss.OverMenu, bot.OverMenu, kurt.OverMenu, canBari.OverMenu })
+                Btn("AnaMenu", menu).AddComponent<Sahne>().SahneYukle = "Menu";
             Click(env.SaldirKilic, canBari.Saldiri1);
             Click(env.Saldir2, canBari.Saldiri2);
             Click(env.Saldir3, canBari.Saldiri3);

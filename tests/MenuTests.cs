@@ -89,11 +89,13 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void SceneButtonOpensMenu2()
+    public void SceneButtonsOpenMenu2AndLeadBack()
     {
         Start("Menu");
         Run("tap Sahne Sahnex", "wait 0.1");
         Assert.Equal("Menu2", Scene);
+        Run("tap Geri Sahnex", "wait 0.1");
+        Assert.Equal("Menu", Scene);
     }
 
     [Fact]
@@ -128,12 +130,12 @@ public class MenuTests : GameTest
         Run("tap Secim ButtonSag");
         Assert.True(Shown("Turgut") && Shown("TurgutKilit") && !Shown("KarakterSec"));
         Run("tap Secim ButtonSag");
-        Assert.True(Shown("Ertugrul"));
+        Assert.True(Shown("Ertugrul") && !Shown("TurgutKilit"));
         Run("tap Secim ButtonSol");
         Assert.True(Shown("Turgut"));
         Run("tap Secim ButtonSol", "tap Secim Secim");
         Assert.Equal(new[] { 0, 1, 0 }, new[] { "Ertugrul", "Osman", "Turgut" }.Select(Pref));
-        Assert.False(Shown("KarakterSec"));
+        Assert.False(Shown("KarakterSec") || Shown("TurgutKilit"));
 
         PlayerPrefs.SetInt("Yay2", 1);
         Start("Menu2");

@@ -134,6 +134,9 @@ public class PlayerTests : GameTest
         Assert.Equal(0, Time.timeScale);
         Assert.Contains("ad: interstitial shown", Printed);
         Assert.True(ReklamScript.Banner);
+        Run("tap AnaMenu Sahnex", "wait 0.1");
+        Assert.Equal("Menu", Scene);
+        Assert.Equal(1, Time.timeScale);
 
         PlayerPrefs.SetInt("Bozkurt", 1);
         Start("Level1");
