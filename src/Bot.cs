@@ -113,7 +113,8 @@ public class Bot : MonoBehaviour
         // ! HEALTH BAR DONE !
 
 
-        if (FindClosestEnemy() != null)
+        // A dead bot takes this branch too, so it dies even when no enemy is left.
+        if (FindClosestEnemy() != null || isDead())
         {
             // Resets the per-swing flags once the clip stops, so the next attack can deal damage
             // and play its sound again.

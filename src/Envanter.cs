@@ -54,7 +54,7 @@ public class Envanter : MonoBehaviour
 
     /// <summary>
     /// Static, so the value is shared by every instance and is not reset when a scene reloads. It
-    /// is set at the start of both switch methods, even when an attack blocks the switch.
+    /// is set by both switch methods, only when no attack blocks the switch.
     /// </summary>
     public static bool KilicSecildi = false;
 
@@ -275,11 +275,11 @@ public class Envanter : MonoBehaviour
     /// </summary>
     public void KiliciSec()
     {
-        KilicSecildi = true;
-
         // The switch is ignored while an attack is in progress.
         if (!ThirdPersonController.attack)
         {
+            KilicSecildi = true;
+
             SaldirYay.SetActive(false);
             SaldirKilic.SetActive(true);
             Saldir2.SetActive(true);
@@ -506,11 +506,11 @@ public class Envanter : MonoBehaviour
     /// </summary>
     public void YayiSec()
     {
-        KilicSecildi = false;
-
         // The switch is ignored while an attack is in progress.
         if (!ThirdPersonController.attack)
         {
+            KilicSecildi = false;
+
             // YAYLARI GETİR VE STARTA KOY
             if (ObscuredPrefs.GetInt("Yay1") == 1 && Yay1 != null)
             {
@@ -524,7 +524,7 @@ public class Envanter : MonoBehaviour
             if (ObscuredPrefs.GetInt("Yay2") == 1 && Yay2 != null)
             {
                 Yay2.SetActive(true);
-                Kilic1.SetActive(false);
+                Yay1.SetActive(false);
             }
             else if (Yay2 != null)
             {
@@ -607,9 +607,11 @@ public class Envanter : MonoBehaviour
                 Kalkan7.SetActive(false);
             }
 
-            // Unlike KiliciSec, this call does not check for null. A Gorev object must exist in
-            // the scene, or switching to the bow throws after the buttons have already changed.
-            Gorevix.EnvanterKapat();
+            // Closing the inventory is skipped when no Gorev object exists in the scene.
+            if (Gorevix != null)
+            {
+                Gorevix.EnvanterKapat();
+            }
         }
     }
 }

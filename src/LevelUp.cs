@@ -95,7 +95,7 @@ public class LevelUp : MonoBehaviour
 
     public void ResumeMethod()//Oyuna devam et dese
     {
-        LevelMenu.SetActive(true); //Menüyü Tekrar aktive et.
+        LevelMenu.SetActive(false); //Menüyü kapat.
         // Restores normal time; the still-pending Invokes resume, but the latch keeps them inert.
         Time.timeScale = 1f;
     }

@@ -68,12 +68,13 @@ public class LoadingScreen : MonoBehaviour
         }
         else
         {
+            // Held at full opacity while the load runs, so the fade-out starts from 1.
             Color color = panel.color;
-            color.a += (animationSpeed * Time.unscaledDeltaTime);
+            color.a = Mathf.Clamp(color.a + animationSpeed * Time.unscaledDeltaTime, 0, 1);
             panel.color = color;
 
             color = text.color;
-            color.a += (animationSpeed * Time.unscaledDeltaTime);
+            color.a = Mathf.Clamp(color.a + animationSpeed * Time.unscaledDeltaTime, 0, 1);
             text.color = color;
 
             if (color.a >= 1)

@@ -115,6 +115,19 @@ public class LevelTests : GameTest
         AssertEnded("BotMenu");
     }
 
+    // Struck down as the last enemy falls, the bot still dies instead of following the player.
+    [Fact]
+    public void BotDiesWhenNoEnemyIsLeft()
+    {
+        Begin();
+        Put("Player", 30, 0);
+        foreach (string enemy in new[] { "Dusman1", "Dusman2", "BasDusman" }) Object.Destroy(Find(enemy));
+        Get<Bot>("Karakter").getHit(150);
+        Run("wait 1.5");
+        Assert.Null(Find("Karakter"));
+        AssertEnded("BotMenu");
+    }
+
     [Fact]
     public void WolfFollowsFightsAndEndsTheGameWhenItDies()
     {
@@ -202,9 +215,10 @@ public class LevelTests : GameTest
 
         Run("tap LevelUp ResumeMethod", "wait 3");
         Assert.Equal(1f, Time.timeScale);
+        Assert.Null(Find("LevelMenu"));
         Assert.Equal(520001, Gold);
 
-        // The next level, from the level menu, starts from no experience: it does not complete itself on the 3 carried over.
+        // The next level starts from no experience: it does not complete itself on the 3 carried over.
         Run("tap Levels ChangeToScene Level2", "wait 1");
         Assert.Equal("Level2", Scene);
         Run("wait 2.5");

@@ -230,9 +230,9 @@ public class PlayerTests : GameTest
     public void WeaponSwitchIsIgnoredDuringASwing()
     {
         Start("Level1");
-        // The bow pressed while the swing runs: the sword stays.
+        // The bow pressed while the swing runs: the sword stays, and so does the flag.
         Run("wait 0.1", "tap CanBari Saldiri1", "wait 0.5", "tap Envanter YayiSec");
-        Assert.False(Envanter.KilicSecildi);
+        Assert.True(Envanter.KilicSecildi);
         Assert.True(Shown("Klc1") && !Shown("Yay1") && Shown("SaldirKilic") && !Shown("SaldirYay"));
     }
 
