@@ -91,11 +91,12 @@ public class Boss : MonoBehaviour
 
 
     /// <summary>
-    /// Sets timeScale back to 1 so physics steps and delayed Invoke calls run again.
+    /// Hides the over menu and sets timeScale back to 1 so physics steps and delayed Invoke calls
+    /// run again.
     /// </summary>
     public void ResumeMethod()
     {
-        OverMenu.SetActive(true);
+        OverMenu.SetActive(false);
         Time.timeScale = 1f;
     }
 

@@ -82,7 +82,7 @@ public class Kurt : MonoBehaviour
             CanbarArka.transform.rotation = Quaternion.Euler(transform.rotation.eulerAngles.x, 0, 0);
         }
 
-        if (FindClosestEnemy() == null)
+        if (FindClosestEnemy() == null && !isDead())
         {
             // Within range2 of the player it idles; farther away it walks toward the player.
             if (Vector3.Distance(transform.position, player.transform.position) < range2)

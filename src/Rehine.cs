@@ -121,6 +121,9 @@ public class Rehine : MonoBehaviour
             if (gameObject != null)
             {
                 Destroy(gameObject);
+                // Destroy takes effect at the end of the frame; disabled now, no later physics
+                // step of this frame counts the kill again.
+                enabled = false;
             }
         }
     }

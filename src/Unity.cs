@@ -9,6 +9,8 @@ public class Unity : MonoBehaviour {
     public Transform cam;
     private Rigidbody rb;
     private Animator anim;
+    // Set in Update, where a key press is seen, and used by the next physics step.
+    private bool ziplama;
 
 
     public float movementSpeed = 15f;
@@ -24,7 +26,10 @@ public class Unity : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        
+        if (Input.GetKeyDown(KeyCode.Space))
+        {
+            ziplama = true;
+        }
 	}
 
     private void FixedUpdate()
@@ -90,11 +95,12 @@ public class Unity : MonoBehaviour {
         // Moves along the current facing, so the body travels where it has already turned.
         rb.MovePosition(transform.position + transform.forward * offset); 
 
-        if (Input.GetKeyDown(KeyCode.Space) && OnGround())
+        if (ziplama && OnGround())
         {
             
             rb.velocity = new Vector3(0, jumpSpeed, 0);
         }
+        ziplama = false;
 
 
         
